@@ -1,0 +1,34 @@
+using UnityEngine;
+
+[RequireComponent(typeof(AudioSource))]
+public class SoundOnCollision : MonoBehaviour
+{
+    public AudioClip scubasong; // Assign the sound clip in the Inspector
+    public AudioClip intro;
+    private AudioSource audioSource;
+
+    void Start()
+    {
+        // Get the AudioSource component attached to this GameObject
+        audioSource = GetComponent<AudioSource>();
+        if(intro != null){
+            // PlayOneShot lets the song play over the intro rather than stopping it.
+            audioSource.PlayOneShot(intro); // Play the intro sound clip
+        }
+    }
+
+    /// <summary>
+    /// This fires on every entry, so each re-entry starts another overlapping copy of the song.
+    /// </summary>
+    void OnTriggerEnter(Collider collision)
+    {
+        // Check if the collider has the specified tag
+        if (collision.gameObject.CompareTag("capsulebody"))
+        {
+            // Play the sound clip on the AudioSource
+            audioSource.PlayOneShot(scubasong);
+            Debug.Log("DO THE SONG");
+        }
+    }
+
+}
