@@ -32,8 +32,15 @@ public class change_gravity : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("waterbox"))
         {
-            // The flag is never cleared, so the weaker gravity stays after the first touch.
             isInContactWithBox = true;
+        }
+    }
+
+    void OnCollisionExit(Collision collision)
+    {
+        if (collision.gameObject.CompareTag("waterbox"))
+        {
+            isInContactWithBox = false;
         }
     }
 

@@ -66,5 +66,8 @@ public class ScriptTests
 
         body.SendMessage("OnCollisionEnter", water);
         Assert.Equal(-2f * 0.02f, Step(), 5);
+
+        body.SendMessage("OnCollisionExit", water);
+        Assert.Equal(-9.81f * 0.02f, Step(), 5);
     }
 }
