@@ -18,7 +18,7 @@ public class SoundOnCollision : MonoBehaviour
     }
 
     /// <summary>
-    /// This fires on every entry, so each re-entry starts another overlapping copy of the song.
+    /// Play() restarts the song on each entry instead of layering another copy.
     /// </summary>
     void OnTriggerEnter(Collider collision)
     {
@@ -26,7 +26,8 @@ public class SoundOnCollision : MonoBehaviour
         if (collision.gameObject.CompareTag("capsulebody"))
         {
             // Play the sound clip on the AudioSource
-            audioSource.PlayOneShot(scubasong);
+            audioSource.clip = scubasong;
+            audioSource.Play();
             Debug.Log("DO THE SONG");
         }
     }

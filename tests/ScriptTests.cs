@@ -43,6 +43,7 @@ public class ScriptTests
         Assert.Equal(new[] { sound.intro }, source.playing);
 
         speaker.SendMessage("OnTriggerEnter", capsule);
+        speaker.SendMessage("OnTriggerEnter", capsule);
         Assert.Equal(new[] { sound.intro, sound.scubasong }, source.playing);
     }
 
