@@ -20,10 +20,10 @@ public class SoundOnCollision : MonoBehaviour
     /// <summary>
     /// Play() restarts the song on each entry instead of layering another copy.
     /// </summary>
-    void OnTriggerEnter(Collider collision)
+    void OnTriggerEnter(Collider other)
     {
         // Check if the collider has the specified tag
-        if (collision.gameObject.CompareTag("capsulebody"))
+        if (other.gameObject.CompareTag("capsulebody"))
         {
             // Play the sound clip on the AudioSource
             audioSource.clip = scubasong;
